@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using MainFormWithIterface;
 using Mrx.Plugin;
 
@@ -19,7 +18,7 @@ namespace DrawMethod_Tunnel
 
         private void DrawMethodEntrance(Dictionary<string, string> s, Dictionary<string, double> d, List<ulong> tempIds)
         {
-            if (d.Count() == 0)
+            if (d.Count == 0)
             {
                 this.BuildTunnel(tempIds);
                 return;
